@@ -1,0 +1,41 @@
+using UnityEngine;
+using System.Collections;
+
+/// <summary>
+/// Loads the "demo" scene in the background and mirrors its progress on an NGUI slider.
+/// </summary>
+public class LoadingScript : MonoBehaviour 
+{
+	
+	private AsyncOperation operation;
+	
+	public GameObject slider;
+	
+	
+	// Use this for initialization
+	IEnumerator Start () 
+	{
+		operation = Application.LoadLevelAsync("demo");
+		while(operation.isDone == false)
+		{
+		    float p = operation.progress;
+			
+
+			// Unity reports progress up to about 0.9 until activation, so the slider rarely reads
+			// full.
+			slider.GetComponent<UISlider>().value = p;
+			
+			yield return 0;	
+		}
+	}
+	
+	// Update is called once per frame
+	void Update () 
+	{
+		// Repeats the coroutine's slider update each frame.
+		float p = operation.progress;
+			
+
+			slider.GetComponent<UISlider>().value = p;
+	}
+}
