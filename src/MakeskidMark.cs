@@ -18,9 +18,9 @@ public class MakeskidMark : MonoBehaviour {
     /// Each wheel keeps its own last index so every mark joins its own trail; AddSkidMark returns
     /// the next index to pass back.
     /// </summary>
-    int leftSkidmarkIndex = 1;
-    int rightSkidmarkIndex = 1;
-	int middleSkidmarkIndex = 1;
+    int leftSkidmarkIndex = -1;
+    int rightSkidmarkIndex = -1;
+	int middleSkidmarkIndex = -1;
 
     void Update()
     {

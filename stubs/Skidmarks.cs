@@ -14,8 +14,8 @@ public class Skidmarks : MonoBehaviour
 
 	public readonly List<Mark> marks = new List<Mark>();
 
-	/// <summary>Keeps a mark joined to the mark at lastIndex and returns its own index, which the caller passes
-	/// back as lastIndex for its next mark.</summary>
+	/// <summary>Keeps a mark joined to the mark at lastIndex, or starting a trail at -1, and returns its own
+	/// index, which the caller passes back as lastIndex for its next mark.</summary>
 	public int AddSkidMark(Vector3 pos, Vector3 normal, float intensity, int lastIndex)
 	{
 		marks.Add(new Mark { position = pos, normal = normal, intensity = intensity, lastIndex = lastIndex });
