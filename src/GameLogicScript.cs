@@ -103,6 +103,7 @@ public class GameLogicScript : MonoBehaviour
 	{
 		if (brifing_flag)
 		{
+			ElapsedTime();
 		}
 		if (GlovalScripts.chang_keyi_flag)
 		{

@@ -61,6 +61,7 @@ public class Selectmanage : MonoBehaviour
 
 	public void levelselect(UIButton uibutton)
 	{
+		GlovalScripts.gv_level_Index = System.Array.IndexOf(ubtt, uibutton);
 	}
 	
 	public void Level_Start()

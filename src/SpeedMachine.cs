@@ -9,7 +9,7 @@ public class SpeedMachine : MonoBehaviour
 	
 	public	UILabel		speed_label;
 	
-	private int			speed;
+	private float		speed;
 	
 	private float height_val;
 	
@@ -26,12 +26,11 @@ public class SpeedMachine : MonoBehaviour
 			// very slowly.
 			transform.localPosition = new Vector3(85, Mathf.Lerp(transform.localPosition.y , speed_slider.value * 200 -100,Time.deltaTime * 0.1f), 0);
 			
-			// FloorToInt on every frame truncates small steps, so speed can get stuck before
-			// reaching slider*300 (at most 300 m/s).
-			speed = Mathf.FloorToInt(  Mathf.Lerp(speed, speed_slider.value * 300 ,Time.deltaTime * 0.3f) );
+			// Eased unrounded toward slider*300 (at most 300 m/s); only the label is rounded.
+			speed = Mathf.Lerp(speed, speed_slider.value * 300 ,Time.deltaTime * 0.3f);
 			
 			
-			speed_label.text = speed.ToString() +"m/s";
+			speed_label.text = Mathf.RoundToInt(speed).ToString() +"m/s";
 	}
 
 }

@@ -64,6 +64,16 @@ public class MenuTests
 	}
 
 	[Fact]
+	public void PressedLevelButtonSetsTheLevel()
+	{
+		Play.Load("Menu");
+		Play.Send("Menu", "levelselect", Play.Button("Level 3"));
+		Play.Send("Menu", "Level_Start");
+		Play.Seconds(1 / 60f);
+		Assert.StartsWith("Level 3\n", Play.Find("Briefing Label").GetComponent<UILabel>().text);
+	}
+
+	[Fact]
 	public void LoadingFollowsProgressThenLoadsDemo()
 	{
 		Play.Load("Loading");
@@ -95,6 +105,32 @@ public class LevelTests
 		Assert.False(Play.Find("Briefing").activeSelf);
 		Assert.True(Play.Find("Window Panel").activeSelf && Play.Find("Main Camera").activeSelf && Play.Find("Player").activeSelf);
 		Assert.True(GlovalScripts.brifing_end_flag);
+	}
+
+	[Fact]
+	public void MissionTimerRunsOutAfterTenMinutes()
+	{
+		Play.Load("demo");
+		UILabel label = Play.Find("Time Label").GetComponent<UILabel>();
+		Play.Seconds(9f);
+		Assert.Equal("09 : 59", label.text);
+		Play.Seconds(600f);
+		Assert.Equal("Time ends!", label.text);
+		Assert.True(GlovalScripts.time_dead_flag);
+		Assert.Equal(0f, Time.timeScale);
+	}
+
+	[Fact]
+	public void SpeedometerFollowsTheThrottle()
+	{
+		Play.Load("demo");
+		Play.Find("Throttle").GetComponent<UISlider>().value = 1;
+		Play.Seconds(30f);
+		Assert.Equal("300m/s", Play.Find("Speed Label").GetComponent<UILabel>().text);
+		Assert.InRange(Play.Find("Speed Needle").transform.localPosition.y, 90f, 100f);
+		Play.Find("Throttle").GetComponent<UISlider>().value = 0;
+		Play.Seconds(30f);
+		Assert.Equal("0m/s", Play.Find("Speed Label").GetComponent<UILabel>().text);
 	}
 
 	[Fact]
