@@ -222,7 +222,6 @@ namespace UnityEngine
 	public static class Application
 	{
 		public static int targetFrameRate;
-		public static string loadedLevelName => Engine.sceneName;
 
 		public static void LoadLevel(string name) => Engine.Load(name);
 

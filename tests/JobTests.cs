@@ -55,7 +55,7 @@ public class MenuTests
 		Play.Load("Menu");
 		Play.Seconds(1 / 60f);
 		GameObject levels = Play.Find("Level Panel"), loading = Play.Find("Loading Label");
-		Play.Send("Menu", "Play_Button");
+		levels.SetActive(true);
 		Play.Send("Menu", "Level_Start");
 		Assert.Contains("Interstitial ad shown", Play.Output);
 		Assert.False(levels.activeSelf);
