@@ -180,7 +180,7 @@ public class GameLogicScript : MonoBehaviour
 			GlovalScripts.time_dead_flag	= true;
 			levelTime = 0;
 		}
-		string DebugText = GetTimeString(levelTime);
+		GetTimeString(levelTime);
 	}
 	
 

@@ -18,12 +18,11 @@ public class LoadingScript : MonoBehaviour
 		operation = Application.LoadLevelAsync("demo");
 		while(operation.isDone == false)
 		{
-		    float p = operation.progress;
 			
 
 			// Unity reports progress up to about 0.9 until activation, so the slider rarely reads
 			// full.
-			slider.GetComponent<UISlider>().value = p;
+			slider.GetComponent<UISlider>().value = operation.progress;
 			
 			yield return 0;	
 		}
@@ -33,9 +32,8 @@ public class LoadingScript : MonoBehaviour
 	void Update () 
 	{
 		// Repeats the coroutine's slider update each frame.
-		float p = operation.progress;
 			
 
-			slider.GetComponent<UISlider>().value = p;
+			slider.GetComponent<UISlider>().value = operation.progress;
 	}
 }
